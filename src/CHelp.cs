@@ -54,7 +54,7 @@ namespace Keysight.Wfe.Common
                 default:
                     break;
             }
-            fName = fName + "\\Help\\" + sLanguage + "DesktopWFEHelp.chm";
+            fName = Path.Combine(fName, "Help", sLanguage + "DesktopWFEHelp.chm");
 
             return fName;
         }

@@ -88,6 +88,20 @@ namespace Keysight.Wfe.Common
             throw new System.NotSupportedException();
         }
 
+        /// <summary>
+        /// The index within the view of the first item equal to item, or -1.
+        /// </summary>
+        public int IndexOf(T item)
+        {
+            EqualityComparer<T> comparer = EqualityComparer<T>.Default;
+            for (int i = 0; i < this._Count; i++)
+            {
+                if (comparer.Equals(this._Source[i + this._StartIndex], item))
+                    return i;
+            }
+            return -1;
+        }
+
         public bool Contains(T item)
         {
             // Relies on IndexOf returning a negative value when the item is absent.

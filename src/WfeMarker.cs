@@ -57,7 +57,7 @@ public class WfeMarker : IWfeMarker
             // not segmented.
             this.Color = TraceUtil.ColorToUInt(System.Drawing.Color.Magenta);
             IsOnDataPoint = true;
-            ShapeType = TrcMkrShape.TrcMkrShapeTriDown;
+            ShapeType = TrcMkrShape.eTrcMkrShape_TriangleDown;
             this.Pinned = false;
             this.Segmented = false;
 

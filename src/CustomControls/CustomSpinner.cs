@@ -299,6 +299,8 @@ namespace Keysight.Wfe.Common.CustomControls
             try
             {
                 string sNewUnit = _unit;
+                // Reads the typed text into Value first; Mono's Value getter does not do this itself.
+                ValidateEditText();
                 if (IsUnitSelectionIsVisible)
                     sNewUnit = _unitSelectionBox.SelectedItem.ToString();
 

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
-using Keysight.Wfe.Common.Objects;
 
 namespace Keysight.Wfe.Common.CustomControls
 {
