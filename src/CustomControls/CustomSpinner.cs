@@ -299,7 +299,8 @@ namespace Keysight.Wfe.Common.CustomControls
             try
             {
                 string sNewUnit = _unit;
-                // Reads the typed text into Value first; Mono's Value getter does not do this itself.
+                // Parses the typed text first: under Mono, Value can miss text typed after the control
+                // last reformatted its own text.
                 ValidateEditText();
                 if (IsUnitSelectionIsVisible)
                     sNewUnit = _unitSelectionBox.SelectedItem.ToString();

@@ -123,11 +123,13 @@ namespace Keysight.Wfe.Common.Tests
         }
 
         [Fact]
-        public void ReadsTheTypedNumberInTheUnitPickedWithTheKeys()
+        public void TypingOpensTheUnitListAndTheNumberIsReadInTheUnitPickedWithTheKeys()
         {
             Frequency(2500000);
+            Spinner.UpButton();
 
-            _entry.ShowUnit('2');
+            Ui.Key(Spinner, Keys.D2);
+            Spinner.Controls.OfType<TextBox>().Single().Text = "2";
             Assert.Equal("MHz", UnitList.SelectedItem);
             Ui.Key(Spinner, Keys.Home);
             Assert.Equal("µHz", UnitList.SelectedItem);
