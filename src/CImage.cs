@@ -22,6 +22,8 @@ namespace Keysight.Wfe.Common
 
             gSource.ReleaseHdc(hdcSrc);
             gDest.ReleaseHdc(hdcDest);
+            gSource.Dispose();
+            gDest.Dispose();
 
             return oNewImage;
         }
@@ -45,6 +47,8 @@ namespace Keysight.Wfe.Common
 
             oSourceTemp.ReleaseHdc(oSrcHDC);
             oDestTemp.ReleaseHdc(oDstHdc);
+            oSourceTemp.Dispose();
+            oDestTemp.Dispose();
 
             oCtrl.DrawColor = oCol;
             oCtrl.GridBackColor = oBackCol;

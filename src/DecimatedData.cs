@@ -17,7 +17,8 @@ namespace Keysight.Wfe.Common
             //this is only to mimic what we would have seen in DecimateDatainTrace
             int indexFrom = 0;
             int indexTo = Data.Count;
-            int nExpectedDecimatedSamples = (int)(Data.Count * ReductionFactor);
+            // At least one point is asked for, so a small count or factor still gives one bucket.
+            int nExpectedDecimatedSamples = System.Math.Max(1, (int)(Data.Count * ReductionFactor));
             int resultSize;
 
             int lastbucketsize;
@@ -169,8 +170,9 @@ namespace Keysight.Wfe.Common
             oDecimatedDataRequest.Bucketsize = buckSize;
             oDecimatedDataRequest.Data = arrDecimatedData1;
             // This is input samples per returned value. For example, 25020 samples reduced to 2384
-            // values gives about 10.5.
-            oDecimatedDataRequest.DecimationFactor = (decimal)actualtotalsize / arrDecimatedData1.Length;
+            // values gives about 10.5. An empty range returns no values and keeps the factor 1.
+            if (arrDecimatedData1.Length > 0)
+                oDecimatedDataRequest.DecimationFactor = (decimal)actualtotalsize / arrDecimatedData1.Length;
             // This is the full collection count, not the requested range.
             oDecimatedDataRequest.nTotalSampleAvailable = Data.Count;
 

@@ -88,7 +88,9 @@ namespace Keysight.Wfe.Common {
         }
 
         public static bool NearlyEqual(this float a, float b) {
-            float epsilon = 0.000000000001F;
+            // A relative tolerance well above float precision (about 1.2e-7), so values that
+            // differ only by rounding count as equal.
+            float epsilon = 0.00001F;
 
             float absA = System.Math.Abs(a);
             float absB = System.Math.Abs(b);

@@ -119,9 +119,12 @@ namespace Keysight.Wfe.Common
         {
             CImage oPreview = new CImage();
             Collection<Image> colofImages = new Collection<Image>();
-            colofImages.Add(_mapCh2Trace[enumChannelID.eChannel1].GetImage());
-            // Channel 1 is always captured; channel 2 is added only when more than one channel was
-            // given.
+            // Channel 1 is captured unless channel 2 was given alone; channel 2 is added below it
+            // when more than one channel was given.
+            enumChannelID eFirst = enumChannelID.eChannel1;
+            if (mapCh2ReduceData.Keys.Count == 1 && mapCh2ReduceData.ContainsKey(enumChannelID.eChannel2))
+                eFirst = enumChannelID.eChannel2;
+            colofImages.Add(_mapCh2Trace[eFirst].GetImage());
             if (mapCh2ReduceData.Keys.Count > 1)
                 colofImages.Add(_mapCh2Trace[enumChannelID.eChannel2].GetImage());
             return CombineImages(colofImages);
@@ -153,12 +156,15 @@ namespace Keysight.Wfe.Common
             return GetDisplayedImage(mapCh2ReduceData);
         }
         /// <summary>
-        /// Creates a new form for every call, and that form is not shown or disposed here.
+        /// Creates a new form for every call; that form is not shown, and is disposed once the
+        /// image is made.
         /// </summary>
         public static Image CreateThumbnail(IDictionary<enumChannelID, DecimatedDataRequest> mapCh2ReduceData)
         {
-            ThumbnailForm oThumbnailForm = new ThumbnailForm();
-            return oThumbnailForm.GetThumbnail(mapCh2ReduceData);
+            using (ThumbnailForm oThumbnailForm = new ThumbnailForm())
+            {
+                return oThumbnailForm.GetThumbnail(mapCh2ReduceData);
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -458,9 +458,10 @@ namespace Keysight.Wfe.Common
                 else
                 {
                     // Every tool mode other than select collapses the current selection to a
-                    // single point at its start. This path divides by _DecimatedDataRequest and so
-                    // needs data to have been populated first.
-                    int StartX = (int)Math.Round((decimal)(_nStartSelectionIndex - _DecimatedDataRequest.beginIdx) / _DecimatedDataRequest.DecimationFactor);
+                    // single point at its start, or to trace index 0 before any data.
+                    int StartX = 0;
+                    if (_DecimatedDataRequest != null)
+                        StartX = (int)Math.Round((decimal)(_nStartSelectionIndex - _DecimatedDataRequest.beginIdx) / _DecimatedDataRequest.DecimationFactor);
                     // clean up old selection
                     _oAxTrace.TraceThread.SetSelectionIndex(StartX, StartX);                        
 
@@ -987,7 +988,7 @@ namespace Keysight.Wfe.Common
             _WfeMarkers[nMkr].Show = bValue;
             _oAxTrace.Markers[(short)nMkr].Visible = bValue;
             // Showing a marker rechecks all markers of its axis, so it stays hidden if it lies
-            // outside the current view. This needs data to have been populated first.
+            // outside the current view. X markers are rechecked once data is populated.
             if (bValue)
             {
                 enumMarkerType MkrType = GetMkrType(nMkr);
@@ -1024,14 +1025,18 @@ namespace Keysight.Wfe.Common
         }
 
         /// <summary>
-        /// Removing a marker shifts every later index down by one in the list, but the chart marker
-        /// at nMkr is only hidden and is not removed.
+        /// The chart marker at nMkr is only hidden and is not removed. Only a marker added after
+        /// X1, X2, Y1 and Y2 and last in the list leaves it; any other is hidden in its slot, so
+        /// every marker keeps the chart marker of its index.
         /// </summary>
         public void RemoveMarker(int nMkr)
         {
             if (nMkr >= _WfeMarkers.Count())
                 throw new IndexOutOfRangeException("Marker Index is out of Range");
-            _WfeMarkers.RemoveAt(nMkr);
+            if (nMkr > 3 && nMkr == _WfeMarkers.Count - 1)
+                _WfeMarkers.RemoveAt(nMkr);
+            else
+                _WfeMarkers[nMkr].Show = false;
             _oAxTrace.Markers[(short)nMkr].Visible = false;
         }
 
@@ -1282,11 +1287,11 @@ namespace Keysight.Wfe.Common
         private void CheckXAxisMarkerVisibility()
         {
             //Update the Updated X Marker position visibility
-            if (_WfeMarkers != null)
+            if (_WfeMarkers != null && _DecimatedDataRequest != null)
             {
                 // Slots 0 and 1 are hard-coded as the X markers. This relies on
-                // InitializeWfeMarker creating X1 and X2 first and on those markers never being
-                // removed.
+                // InitializeWfeMarker creating X1 and X2 first and on RemoveMarker keeping them in
+                // their slots.
                 for (int i = 0; i <= 1; i++)
                 {
                     if (_WfeMarkers[i].Show)
@@ -1362,12 +1367,13 @@ namespace Keysight.Wfe.Common
         {
             //If no data on reset. The trace structure will not initialized proper and will not show any trace.
             //So, NOT keeping empty check - != null - for all data fields
-            if (oData.nSamplesReturned == 1)
+            if (oData.nSamplesReturned <= 1)
             {
                 oData.nMaxSamplePossible = 2;
 
                 float[] TrcData = new float[2];
-                TrcData[0] = oData.Data[0];
+                if (oData.nSamplesReturned == 1)
+                    TrcData[0] = oData.Data[0];
                 oData.Data = TrcData;
                 oData.nTotalSampleAvailable = 2;
             }

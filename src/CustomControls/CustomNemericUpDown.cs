@@ -123,8 +123,7 @@ namespace Keysight.Wfe.Common.CustomControls
                 Value = Value;
                 this.Text = Value.ToString();
             }
-            else
-                base.OnLostFocus(e);
+            base.OnLostFocus(e);
         }
 
         /// <summary>

@@ -494,6 +494,7 @@ namespace Keysight.Wfe.Common.CustomControls
                     retval.Add("Sa");
                     retval.Add("kSa");
                     retval.Add("MSa");
+                    retval.Add("GSa");
                     break;
                 default:
                     Debug.Assert(false, "unit case not handled ,will populate null");

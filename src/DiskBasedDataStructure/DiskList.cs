@@ -11,7 +11,8 @@ namespace Keysight.Wfe.Common.DiskBasedDataStructure
     {
         /// <summary>
         /// Shared by every instance and never reset, so file names stay unique within one process
-        /// run only.
+        /// run only; a file left under the same name by an earlier run is deleted when the name is
+        /// taken for a new list.
         /// </summary>
         private static int counter = 0;
         private const int Size_Of_Float = sizeof(float);
@@ -22,8 +23,10 @@ namespace Keysight.Wfe.Common.DiskBasedDataStructure
         /// <returns></returns>
         private string CreateFileName()
         {
-            // For example, the third name created is C:\testBin\3.raw.
+            // For example, the third name created is C:\testBin\3.raw. The folder is made if it
+            // is missing.
             counter++;
+            Directory.CreateDirectory(_path);
             return _path + "\\" + counter + ".raw";
         }
 
@@ -39,6 +42,7 @@ namespace Keysight.Wfe.Common.DiskBasedDataStructure
         private void Init()
         {
             _fileName = CreateFileName();
+            DeInit();
         }
 
         private void DeInit()

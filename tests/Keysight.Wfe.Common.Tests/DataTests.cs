@@ -45,6 +45,21 @@ namespace Keysight.Wfe.Common.Tests
         }
 
         [Fact]
+        public void TinyInputsGiveOneBucketAndAnEmptyRangeGivesNoData()
+        {
+            float[] samples = { 3, 1, 4, 1, 5 };
+
+            Assert.Equal(new float[] { 1, 5 }, DecimatedData.ReduceDataByReductionFactor(new ReadOnlyCollection<float>(samples), 0.1m));
+            Assert.Empty(DecimatedData.ReduceDataByReductionFactor(new ReadOnlyCollection<float>(new float[0]), 0.1m));
+
+            DecimatedDataRequest request = new DecimatedDataRequest { beginIdx = 2, endIdx = 2 };
+            DecimatedData.GetDecimatedData(new ReadOnlyCollection<float>(samples), ref request);
+            Assert.Empty(request.Data);
+            Assert.Equal(1m, request.DecimationFactor);
+            Assert.Equal(5, request.nTotalSampleAvailable);
+        }
+
+        [Fact]
         public void GetDecimatedDataReadsOnlyTheRequestedRangeAndFillsTheRequest()
         {
             float[] samples = Enumerable.Repeat(1e6f, 2010).ToArray();
@@ -124,6 +139,20 @@ namespace Keysight.Wfe.Common.Tests
             other.AddRange(list);
             Assert.Equal(9, other.DataPointCount);
             Assert.Equal(new float[] { 20, -30, 1, 9, 8, 2, 3, 4, -5 }, other.GetFloats().ToArray());
+        }
+
+        [Fact]
+        public void ANewListIgnoresAnOldFileOfTheSameName()
+        {
+            DiskList first = new DiskList(new float[] { 1 });
+            string used = Directory.GetFiles(_folder).Single();
+            int number = int.Parse(Regex.Match(used, @"(\d+)\.raw$").Groups[1].Value);
+            File.WriteAllBytes(Regex.Replace(used, @"\d+(?=\.raw$)", (number + 1).ToString()), new byte[40]);
+
+            DiskList next = new DiskList(new float[] { 2, 3 });
+
+            Assert.Equal(new float[] { 2, 3 }, next.GetFloats().ToArray());
+            Assert.Equal(new float[] { 1 }, first.GetFloats().ToArray());
         }
     }
 

@@ -47,6 +47,10 @@ namespace Keysight.Wfe.Common.Tests
             Assert.Equal(second.Data, charts[1].TraceThread.Data.Values);
             Assert.Equal(charts[0].ClientSize, one.Size);
             Assert.Equal(new Size(one.Width, 2 * one.Height), both.Size);
+
+            form.Controls.OfType<GroupBox>().OrderBy(g => g.Top).Last().Height = 100;
+            Image two = form.GetThumbnail(new Dictionary<enumChannelID, DecimatedDataRequest> { { enumChannelID.eChannel2, second } });
+            Assert.Equal(charts[1].ClientSize, two.Size);
         }
 
         [Fact]

@@ -164,6 +164,40 @@ namespace Keysight.Wfe.Common.Tests
         }
 
         [Fact]
+        public void ARemovedMarkerLeavesTheOthersOnTheirChartMarkers()
+        {
+            _trace.RemoveMarker(0);
+            _trace.SetMkrXPos(1, 500);
+            _trace.SetMkrVisible(1, true);
+            _trace.SetMkrYPos(3, (_trace.YMin + _trace.YMax) / 2);
+            _trace.SetMkrVisible(3, true);
+            Populate(100, 8100);
+
+            Assert.False(_chart.Markers[0].Visible);
+            Assert.Equal(100, _chart.Markers[1].Position);
+            Assert.True(_chart.Markers[1].Visible && _chart.Markers[3].Visible);
+            Drag(100, 10, 300, 10);
+            Assert.Equal(1300, _trace.GetMkrXPos(1));
+        }
+
+        [Fact]
+        public void ToolModesAndMarkersWorkBeforeAnyDataAndAnEmptyRangeIsShown()
+        {
+            TraceCtrl trace = new TraceCtrl(enumChannelID.eChannel1);
+            AxTraceCtl chart = trace.Controls.OfType<AxTraceCtl>().Single();
+
+            trace.MouseMode = enumMouseMode.eZoomArea;
+            trace.SetMkrVisible(0, true);
+            Assert.Equal(TrcMouseMode.eTrcMouseMode_ZoomArea, chart.TraceThread.MouseMode);
+            Assert.True(chart.Markers[0].Visible);
+
+            DecimatedDataRequest empty = new DecimatedDataRequest { beginIdx = 5, endIdx = 5 };
+            DecimatedData.GetDecimatedData(new ReadOnlyCollection<float>(new float[10]), ref empty);
+            trace.PopulateChart(ref empty);
+            Assert.Equal(new float[2], chart.TraceThread.Data.Values);
+        }
+
+        [Fact]
         public void MarkerMovedOnTheChartGetsItsSamplePositionBack()
         {
             _trace.TraceMarkerMovedEvent += (sender, e) => _events.Add(e);
@@ -321,10 +355,13 @@ namespace Keysight.Wfe.Common.Tests
             Assert.Throws<NotImplementedException>(() => both.GetIntForChannel());
             Assert.Equal(enumChannelID.eChannel1, both.GetChannelForInt(1));
             Assert.Throws<NotImplementedException>(() => both.GetChannelForInt(3));
-            Assert.True(1.5f.NearlyEqual(1.5f));
+            float tenTenths = 0;
+            for (int i = 0; i < 10; i++)
+                tenTenths += 0.1f;
+            Assert.True(tenTenths.NearlyEqual(1f));
             Assert.False(1.5f.NearlyEqual(1.5001f));
             Assert.True(0f.NearlyEqual(1e-30f));
-            Assert.False(0f.NearlyEqual(1e-20f));
+            Assert.False(0f.NearlyEqual(1e-9f));
         }
     }
 }
