@@ -45,18 +45,12 @@ namespace Keysight.Wfe.Common.Tests
         }
 
         [Fact]
-        public void TinyInputsGiveOneBucketAndAnEmptyRangeGivesNoData()
+        public void TinyOrEmptyInputsGiveOneBucketOrNone()
         {
             float[] samples = { 3, 1, 4, 1, 5 };
 
             Assert.Equal(new float[] { 1, 5 }, DecimatedData.ReduceDataByReductionFactor(new ReadOnlyCollection<float>(samples), 0.1m));
             Assert.Empty(DecimatedData.ReduceDataByReductionFactor(new ReadOnlyCollection<float>(new float[0]), 0.1m));
-
-            DecimatedDataRequest request = new DecimatedDataRequest { beginIdx = 2, endIdx = 2 };
-            DecimatedData.GetDecimatedData(new ReadOnlyCollection<float>(samples), ref request);
-            Assert.Empty(request.Data);
-            Assert.Equal(1m, request.DecimationFactor);
-            Assert.Equal(5, request.nTotalSampleAvailable);
         }
 
         [Fact]

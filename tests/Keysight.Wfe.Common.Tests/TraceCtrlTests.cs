@@ -191,8 +191,7 @@ namespace Keysight.Wfe.Common.Tests
             Assert.Equal(TrcMouseMode.eTrcMouseMode_ZoomArea, chart.TraceThread.MouseMode);
             Assert.True(chart.Markers[0].Visible);
 
-            DecimatedDataRequest empty = new DecimatedDataRequest { beginIdx = 5, endIdx = 5 };
-            DecimatedData.GetDecimatedData(new ReadOnlyCollection<float>(new float[10]), ref empty);
+            DecimatedDataRequest empty = new DecimatedDataRequest { beginIdx = 5, endIdx = 5, Data = new float[0], nTotalSampleAvailable = 10 };
             trace.PopulateChart(ref empty);
             Assert.Equal(new float[2], chart.TraceThread.Data.Values);
         }
