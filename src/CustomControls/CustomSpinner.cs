@@ -111,8 +111,8 @@ namespace Keysight.Wfe.Common.CustomControls
             {
                 switch (keyData)
                 {
-                    case Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift:
-                    case Keys.RButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift:
+                    case Keys.Insert | Keys.Shift:
+                    case Keys.Delete | Keys.Shift:
                     // Paste and cut open the unit list so the pasted text can be read in a chosen
                     // unit before it is committed.
                     case Keys.V | Keys.Control:
@@ -151,22 +151,19 @@ namespace Keysight.Wfe.Common.CustomControls
                 CustomListBox unitBox = this.GetUnitSelectionBox();
                 // FindForm returns null when the control is not on a form, and then adding the
                 // list throws.
-                Form ownadingform = this.FindForm();
-                ownadingform.Controls.Add(unitBox);
-
-                Point dLoc = this.Location;
+                Form owningForm = this.FindForm();
+                owningForm.Controls.Add(unitBox);
 
                 //Do we know our size at this point e.g., after the point it gets added
                 //to another panel, etc.
 
                 unitBox.BringToFront();
-                int i = this.DisplayRectangle.Width;
 
                 // Places the list at this control's right edge, less one scroll bar width, level
                 // with the parent's top. It maps through Parent.Parent's screen coordinates, so
                 // the control must sit at least two container levels below its form.
                 Point ptLocation = new Point(this.Parent.Location.X + this.Width - SystemInformation.VerticalScrollBarWidth, this.Parent.Location.Y);
-                unitBox.Location = ownadingform.PointToClient(this.Parent.Parent.PointToScreen(ptLocation));
+                unitBox.Location = owningForm.PointToClient(this.Parent.Parent.PointToScreen(ptLocation));
                 _unitSelectionBox = unitBox;
             }
         }
@@ -594,7 +591,7 @@ namespace Keysight.Wfe.Common.CustomControls
         }
         #endregion
 
-        #region Members1
+        #region Designer Members
         // Used for designtime view
         private System.ComponentModel.IContainer components = null;
         #endregion
