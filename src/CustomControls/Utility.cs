@@ -84,9 +84,7 @@ namespace Keysight.Wfe.Common.CustomControls
                     value = GetRightValueforVoltagePP(out unit, CurrentValue, CurrentUnit);
                     break;
                 case enumUnitType.eTimeUnitType:
-                    // The cast to object matches the time converter, which takes an object and
-                    // converts it back to decimal.
-                    value = GetRightValueforTime(out unit, (object)CurrentValue, CurrentUnit);
+                    value = GetRightValueforTime(out unit, CurrentValue, CurrentUnit);
                     break;
                 case enumUnitType.ePhase:
                     value = GetRightValueforPhase(out unit, CurrentValue, CurrentUnit);
@@ -233,7 +231,7 @@ namespace Keysight.Wfe.Common.CustomControls
             }
             catch (Exception)
             {
-                CurrentVal = (decimal)decimal.Parse((CurrentValue.ToString()), System.Globalization.NumberStyles.AllowExponent);
+                CurrentVal = decimal.Parse(CurrentValue.ToString(), System.Globalization.NumberStyles.AllowExponent);
             }
 
             string strReturnValue = "";
@@ -288,7 +286,7 @@ namespace Keysight.Wfe.Common.CustomControls
             }
             catch (Exception)
             {
-                CurrentVal = (decimal)decimal.Parse((CurrentValue.ToString()), System.Globalization.NumberStyles.AllowExponent);
+                CurrentVal = decimal.Parse(CurrentValue.ToString(), System.Globalization.NumberStyles.AllowExponent);
             }
 
             string strReturnValue = "";
@@ -332,7 +330,7 @@ namespace Keysight.Wfe.Common.CustomControls
             }
             catch (Exception)
             {
-                CurrentVal = (decimal)decimal.Parse((CurrentValue.ToString()), System.Globalization.NumberStyles.AllowExponent);
+                CurrentVal = decimal.Parse(CurrentValue.ToString(), System.Globalization.NumberStyles.AllowExponent);
             }
 
             string strReturnValue = "";
@@ -529,18 +527,14 @@ namespace Keysight.Wfe.Common.CustomControls
             // "1e-6" and parsed with AllowExponent, so the scale is exact in decimal. Example:
             // value 2.5 with factor 3 gives 2500; factor -6 gives 0.0000025. A sign is added only
             // for zero and positive exponents because ToString already supplies the minus.
-            string multipliyingFactor = factor.ToString();
+            string multiplyingFactor = factor.ToString();
             if (factor >= 0)
-                multipliyingFactor = "+" + multipliyingFactor;
-            string temp = "1e" + multipliyingFactor;
+                multiplyingFactor = "+" + multiplyingFactor;
 
-            decimal m_multipliyingFactor;
             // Parsing text keeps the multiplier an exact decimal power of ten. An exponent outside
             // the decimal range makes Parse throw OverflowException, and a very negative exponent
             // can round the multiplier to zero.
-            m_multipliyingFactor = decimal.Parse(temp, System.Globalization.NumberStyles.AllowExponent);
-
-            return m_multipliyingFactor * value;
+            return decimal.Parse("1e" + multiplyingFactor, System.Globalization.NumberStyles.AllowExponent) * value;
         }
 
         /// <summary>
@@ -570,7 +564,7 @@ namespace Keysight.Wfe.Common.CustomControls
         public static int GetRightPrecision(string curUnit, enumUnitType oUnit, int MaxResolution)
         {
             // An unhandled type keeps 2 decimal places.
-            int retvalue = 2;
+            int retvalue = Constants.DEF_RES;
             // int.MinValue means no resolution was given, so the unit type's default precision is
             // used.
             if (MaxResolution == int.MinValue)
@@ -603,7 +597,7 @@ namespace Keysight.Wfe.Common.CustomControls
 
                 case enumUnitType.ePhase:
                 case enumUnitType.ePercentage:
-                    retvalue = 2;
+                    retvalue = Constants.DEF_RES;
                     break;
 
                 default:
@@ -777,7 +771,7 @@ namespace Keysight.Wfe.Common.CustomControls
                 // when current and desired resolution are subtracted.
                 case enumUnitType.ePhase:
                 case enumUnitType.ePercentage:
-                    retValue = (int)2;
+                    retValue = 2;
                     break;
 
                 case enumUnitType.eSamples:
@@ -803,17 +797,17 @@ namespace Keysight.Wfe.Common.CustomControls
             // scales by 1e2 relative to the base unit.
             int retValue = 2;
             if (string.Equals("µHz", curUnit))
-                retValue = 6;
+                retValue = Constants.MICRO_FACTOR;
             else if (string.Equals("mHz", curUnit))
-                retValue = 3;
+                retValue = Constants.MILI_FACTOR;
             else if (string.Equals("Hz", curUnit))
-                retValue = 0;
+                retValue = Constants.DEF_FACTOR;
             else if (string.Equals("kHz", curUnit))
-                retValue = (int)-3;
+                retValue = Constants.KILO_FACTOR;
             else if (string.Equals("MHz", curUnit))
-                retValue = (int)-6;
+                retValue = Constants.MEGA_FACTOR;
             else if (string.Equals("GHz", curUnit))
-                retValue = (int)-9;
+                retValue = Constants.GIGA_FACTOR;
             else
                 Debug.Assert(false, "Please add handler for this unit type");
             return retValue;
@@ -830,15 +824,15 @@ namespace Keysight.Wfe.Common.CustomControls
             // two decimal places.
             int retValue = 2;
             if (string.Equals("ns", curUnit))
-                retValue = 9;
+                retValue = Constants.NANO_FACTOR;
             else if (string.Equals("µs", curUnit))
-                retValue = 6;
+                retValue = Constants.MICRO_FACTOR;
             else if (string.Equals("ms", curUnit))
-                retValue = 3;
+                retValue = Constants.MILI_FACTOR;
             else if (string.Equals("s", curUnit))
-                retValue = 0;
+                retValue = Constants.DEF_FACTOR;
             else if (string.Equals("ks", curUnit))
-                retValue = (int)-3;
+                retValue = Constants.KILO_FACTOR;
             else
                 Debug.Assert(false, "Please add handler for this unit type");
             return retValue;
@@ -855,13 +849,13 @@ namespace Keysight.Wfe.Common.CustomControls
             // nV and µV are accepted for conversion though the auto-selection only ever picks mV
             // or V.
             if (string.Equals("nV", curUnit))
-                retValue = 9;
+                retValue = Constants.NANO_FACTOR;
             else if (string.Equals("µV", curUnit))
-                retValue = 6;
+                retValue = Constants.MICRO_FACTOR;
             else if (string.Equals("mV", curUnit))
-                retValue = 3;
+                retValue = Constants.MILI_FACTOR;
             else if (string.Equals("V", curUnit))
-                retValue = 0;
+                retValue = Constants.DEF_FACTOR;
             else
                 Debug.Assert(false, "Please add handler for this unit type");
             return retValue;
@@ -878,13 +872,13 @@ namespace Keysight.Wfe.Common.CustomControls
             // nVpp and µVpp are accepted for conversion though the auto-selection only ever picks
             // mVpp or Vpp.
             if (string.Equals("nVpp", curUnit))
-                retValue = 9;
+                retValue = Constants.NANO_FACTOR;
             else if (string.Equals("µVpp", curUnit))
-                retValue = 6;
+                retValue = Constants.MICRO_FACTOR;
             else if (string.Equals("mVpp", curUnit))
-                retValue = 3;
+                retValue = Constants.MILI_FACTOR;
             else if (string.Equals("Vpp", curUnit))
-                retValue = 0;
+                retValue = Constants.DEF_FACTOR;
             else
                 Debug.Assert(false, "Please add handler for this unit type");
             return retValue;
@@ -901,17 +895,17 @@ namespace Keysight.Wfe.Common.CustomControls
             // returns 2.
             int retValue = 2;
             if (string.Equals("µSa/s", curUnit))
-                retValue = 6;
+                retValue = Constants.MICRO_FACTOR;
             else if (string.Equals("mSa/s", curUnit))
-                retValue = 3;
+                retValue = Constants.MILI_FACTOR;
             else if (string.Equals("Sa/s", curUnit))
-                retValue = 0;
+                retValue = Constants.DEF_FACTOR;
             else if (string.Equals("kSa/s", curUnit))
-                retValue = (int)-3;
+                retValue = Constants.KILO_FACTOR;
             else if (string.Equals("MSa/s", curUnit))
-                retValue = (int)-6;
+                retValue = Constants.MEGA_FACTOR;
             else if (string.Equals("GSa/s", curUnit))
-                retValue = (int)-9;
+                retValue = Constants.GIGA_FACTOR;
             else
                 Debug.Assert(false, "Please add handler for this unit type");
             return retValue;
@@ -928,13 +922,13 @@ namespace Keysight.Wfe.Common.CustomControls
             // Sa.
             int retValue = 0;
             if (string.Equals("Sa", curUnit))
-                retValue = 0;
+                retValue = Constants.DEF_FACTOR;
             else if (string.Equals("kSa", curUnit))
-                retValue = (int)-3;
+                retValue = Constants.KILO_FACTOR;
             else if (string.Equals("MSa", curUnit))
-                retValue = (int)-6;
+                retValue = Constants.MEGA_FACTOR;
             else if (string.Equals("GSa", curUnit))
-                retValue = (int)-9;
+                retValue = Constants.GIGA_FACTOR;
             else
                 Debug.Assert(false, "Please add handler for this unit type");
             return retValue;
