@@ -339,7 +339,7 @@ namespace Keysight.Wfe.Common
         public void SetSelection(int nStartIndex, int nEndIndex)
         {
             if (_DecimatedDataRequest == null) return;
-            bool SpecialCaseResetZero = false;
+            bool bRaiseEvent = false;
             // The trace is only touched when the selection actually changes. The one exception is
             // a repeated (0,0) request, which is still pushed through so that a zero reset always
             // clears the trace and raises the event.
@@ -361,7 +361,7 @@ namespace Keysight.Wfe.Common
 
                 _nStartSelectionIndex = nStartIndex;
                 _nEndSelectionIndex = nEndIndex;
-                SpecialCaseResetZero = true;
+                bRaiseEvent = true;
             }
             else
             {
@@ -371,13 +371,13 @@ namespace Keysight.Wfe.Common
                     _oAxTrace.TraceThread.SetSelectionIndex(0, 0);
                     _nTraceStartSelectionIndex = 0;
                     _nTraceEndSelectionIndex = 0;
-                    SpecialCaseResetZero = true;
+                    bRaiseEvent = true;
                 }
             }
 
-            // Despite its name, the flag is set on any real change as well as on a zero reset.
-            // When neither happened, no event is raised.
-            if ((TraceSelectionChangedEvent != null) && SpecialCaseResetZero)
+            // The flag is set on any real change as well as on a zero reset. When neither
+            // happened, no event is raised.
+            if ((TraceSelectionChangedEvent != null) && bRaiseEvent)
             {
                 TraceSelectionChangedEventArg eArg = new TraceSelectionChangedEventArg(_Channel, _nStartSelectionIndex, _nEndSelectionIndex);
                 TraceSelectionChangedEvent(this, eArg);
@@ -429,10 +429,6 @@ namespace Keysight.Wfe.Common
             set
             {
                 enumMouseMode Mode = value;
-                int temp = 0;
-                if (_DecimatedDataRequest != null) temp = _DecimatedDataRequest.nTotalSampleAvailable;
-                int nStart, nEnd;
-                GetSelection(out nStart, out nEnd);
                 // Choosing the mode that is already active switches back to select mode, so a tool
                 // button acts as a toggle. ZoomOut is exempt from this rule.
                 if ((MouseMode == Mode) && (Mode != enumMouseMode.eZoomOut))
@@ -873,7 +869,7 @@ namespace Keysight.Wfe.Common
             // The marker is stored in sample units and shown at the rounded trace index. Without
             // any data the position is passed through unscaled.
             if (_DecimatedDataRequest != null)
-                _oAxTrace.Markers[(short)nMkr].Position = (int)Math.Round((decimal)((decimal)nPos - _DecimatedDataRequest.beginIdx) / _DecimatedDataRequest.DecimationFactor);
+                _oAxTrace.Markers[(short)nMkr].Position = (int)Math.Round(((decimal)nPos - _DecimatedDataRequest.beginIdx) / _DecimatedDataRequest.DecimationFactor);
             else// For Test scenario
                 _oAxTrace.Markers[(short)nMkr].Position = nPos;
         }
@@ -1110,7 +1106,6 @@ namespace Keysight.Wfe.Common
 
             // Live refresh is turned on only for the drawing modes. The other modes refresh
             // explicitly after DataSet.
-            bool bAuto = _oAxTrace.TraceThread.IsRefreshOnChanged;
             switch (MouseMode)
             {
                 case enumMouseMode.eFreeHandDraw:
@@ -1296,11 +1291,11 @@ namespace Keysight.Wfe.Common
                 {
                     if (_WfeMarkers[i].Show)
                     {
-                        int MarkerPostion = (int)_WfeMarkers[i].PositionX;
+                        int MarkerPosition = (int)_WfeMarkers[i].PositionX;
                         // Markers outside beginIdx..endIdx (inclusive) are hidden. Markers inside
                         // are moved to their rounded trace index.
-                        if ((MarkerPostion >= _DecimatedDataRequest.beginIdx) &&
-                            (MarkerPostion <= _DecimatedDataRequest.endIdx))
+                        if ((MarkerPosition >= _DecimatedDataRequest.beginIdx) &&
+                            (MarkerPosition <= _DecimatedDataRequest.endIdx))
                         {
                             _oAxTrace.Markers[(short)i].Position = (int)Math.Round((_WfeMarkers[i].PositionX - _DecimatedDataRequest.beginIdx) / (double)_DecimatedDataRequest.DecimationFactor);
                             _oAxTrace.Markers[(short)i].Visible = true;
@@ -1327,8 +1322,7 @@ namespace Keysight.Wfe.Common
                     // view and is hidden.
                     if ((MarkerPosition >= _oAxTrace.SclYMin) && (MarkerPosition < _oAxTrace.SclYMax))
                     {
-                        double YPos = (double)_WfeMarkers[i].PositionY;
-                        _oAxTrace.Markers[(short)i].Y = YPos;
+                        _oAxTrace.Markers[(short)i].Y = MarkerPosition;
                         _oAxTrace.Markers[(short)i].Visible = true;
                     }
                     else//Hide the Y-Axis marker if out of view area.
@@ -1347,14 +1341,14 @@ namespace Keysight.Wfe.Common
             enumMarkerType MkrType = GetMkrType(nMkr);
             if (MkrType == enumMarkerType.eXMarker) // X Marker, Magenta Triangle down for X
             {
-                SetMkrColor(nMkr, 0xFF00FF);
+                SetMkrColor(nMkr, Constants.gcDefaultXCursorColor);
                 SetMkrShape(nMkr, TrcMkrShape.eTrcMkrShape_TriangleDown);
                 SetMkrOnDatePoint(nMkr, true);
             }
             else// Y Marker, Green Triangle Left for Y
             {
 
-                SetMkrColor(nMkr, 0x00FF00);
+                SetMkrColor(nMkr, Constants.gcDefaultYCursorColor);
                 SetMkrShape(nMkr, TrcMkrShape.eTrcMkrShape_TriangleLeft);
                 SetMkrOnDatePoint(nMkr, false);
             }
@@ -1527,7 +1521,6 @@ namespace Keysight.Wfe.Common
             {
                 if (TraceMouseDownEvent != null)
                 {
-                    Size dim = _oAxTrace.Size;
                     TraceMouseDownEventArgs eArgs = new TraceMouseDownEventArgs(_Channel, e.button, e.shift, e.xPix, e.yPix);
                     TraceMouseDownEvent(this, eArgs);
                 }
@@ -1547,7 +1540,6 @@ namespace Keysight.Wfe.Common
             {
                 if (TraceAfterMouseDownEvent != null)
                 {
-                    Size dim = _oAxTrace.Size;
                     TraceAfterMouseDownEventArgs eArgs = new TraceAfterMouseDownEventArgs(_Channel, e.button, e.shift, e.xPix, e.yPix);
                     TraceAfterMouseDownEvent(this, eArgs);
                 }
