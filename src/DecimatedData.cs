@@ -99,7 +99,6 @@ namespace Keysight.Wfe.Common
             oDecimatedDataRequest.Bucketsize = 1;
             oDecimatedDataRequest.nSamplesReturned = -1;
             oDecimatedDataRequest.nTotalSampleAvailable = -1;
-            float[] arrDecimatedData;
 
             //Once this class is public this will be available out side
             int indexFrom = oDecimatedDataRequest.beginIdx;
@@ -118,7 +117,7 @@ namespace Keysight.Wfe.Common
             if (lastbucketsize > 0)
                 resultSize += 2; //2 might be a bit excessive but okay.
 
-            float[] arrDecimatedData1 = new float[resultSize];
+            float[] arrDecimatedData = new float[resultSize];
             int iCount = 0;
             float max, min;
             bool minCameFirst;
@@ -134,45 +133,42 @@ namespace Keysight.Wfe.Common
                     GetMinMaxFromBucket(ref Data, p2, buckSize, out min, out max, out minCameFirst);
                     if (minCameFirst)
                     {
-                        arrDecimatedData1[iCount++] = min;
-                        arrDecimatedData1[iCount++] = max;
+                        arrDecimatedData[iCount++] = min;
+                        arrDecimatedData[iCount++] = max;
                     }
                     else
                     {
-                        arrDecimatedData1[iCount++] = max;
-                        arrDecimatedData1[iCount++] = min;
+                        arrDecimatedData[iCount++] = max;
+                        arrDecimatedData[iCount++] = min;
                     }
 
                 }
                 else
-                    arrDecimatedData1[iCount++] = Data[p2];
+                    arrDecimatedData[iCount++] = Data[p2];
             }
             if (lastbucketsize > 0)
             {
                 GetMinMaxFromBucket(ref Data, p2, lastbucketsize, out min, out max, out minCameFirst);
                 if (minCameFirst)
                 {
-                    arrDecimatedData1[iCount++] = min;
-                    arrDecimatedData1[iCount++] = max;
+                    arrDecimatedData[iCount++] = min;
+                    arrDecimatedData[iCount++] = max;
                 }
                 else
                 {
-                    arrDecimatedData1[iCount++] = max;
-                    arrDecimatedData1[iCount++] = min;
+                    arrDecimatedData[iCount++] = max;
+                    arrDecimatedData[iCount++] = min;
                 }
 
             }
 
-
-            arrDecimatedData = arrDecimatedData1;
-
-            oDecimatedDataRequest.nSamplesReturned = arrDecimatedData1.Length;
+            oDecimatedDataRequest.nSamplesReturned = arrDecimatedData.Length;
             oDecimatedDataRequest.Bucketsize = buckSize;
-            oDecimatedDataRequest.Data = arrDecimatedData1;
+            oDecimatedDataRequest.Data = arrDecimatedData;
             // This is input samples per returned value. For example, 25020 samples reduced to 2384
             // values gives about 10.5. An empty range returns no values and keeps the factor 1.
-            if (arrDecimatedData1.Length > 0)
-                oDecimatedDataRequest.DecimationFactor = (decimal)actualtotalsize / arrDecimatedData1.Length;
+            if (arrDecimatedData.Length > 0)
+                oDecimatedDataRequest.DecimationFactor = (decimal)actualtotalsize / arrDecimatedData.Length;
             // This is the full collection count, not the requested range.
             oDecimatedDataRequest.nTotalSampleAvailable = Data.Count;
 

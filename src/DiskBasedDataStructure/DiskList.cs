@@ -180,7 +180,6 @@ namespace Keysight.Wfe.Common.DiskBasedDataStructure
         }
         public IList<float> GetFloatsList()
         {
-            IList<float> ld = new List<float>(DataPointCount);
             byte[] b = GetBytes();
             float[] data = new float[DataPointCount];
             // Copies the raw bytes straight into floats, matching the layout AddRange writes.
