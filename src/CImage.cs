@@ -81,7 +81,7 @@ namespace Keysight.Wfe.Common
                 gDest.Dispose();
                 return oNewImage;
             }
-            catch (Exception _SilentException)
+            catch (Exception)
             {
                 // Any failure, including a missing parent, returns null instead of an image.
                 return null;

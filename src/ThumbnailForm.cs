@@ -30,9 +30,8 @@ namespace Keysight.Wfe.Common
         {
             _mapCh2Trace = new Dictionary<enumChannelID, TraceCtrl>();
             TraceCtrl oTraceCtl = null;
-            enumChannelID eChannelID = enumChannelID.eChannel1; ;
             // Channel 1
-            eChannelID = enumChannelID.eChannel1;
+            enumChannelID eChannelID = enumChannelID.eChannel1;
             oTraceCtl = new TraceCtrl(eChannelID);
             oTraceCtl.Name = "_oTraceCtl_Preview" + eChannelID.ToString();
             SetChartProperties(oTraceCtl);
@@ -135,8 +134,7 @@ namespace Keysight.Wfe.Common
             // are taken to share its size.
             int width = images[0].Width;
             int height = images[0].Height * images.Count;
-            Bitmap newBitmap = null;
-            newBitmap = new Bitmap(width, height);
+            Bitmap newBitmap = new Bitmap(width, height);
             using (Graphics gfx = Graphics.FromImage(newBitmap))
             {
                 gfx.Clear(Color.Black);

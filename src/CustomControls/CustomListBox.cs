@@ -70,14 +70,14 @@ namespace Keysight.Wfe.Common.CustomControls
                 // add some extra gap between strings
                 _height += (_height * 13) / 100;
 
-                SizeF oSize1 = graphics.MeasureString("KKKK", this.Font);
+                SizeF oMinSize = graphics.MeasureString("KKKK", this.Font);
 
                 // The width is twice the longest entry but at least as wide as "KKKK", so very
                 // short unit names stay readable.
                 _width = oSize.Width * 2;
 
-                if (_width < oSize1.Width)
-                    _width = oSize1.Width;
+                if (_width < oMinSize.Width)
+                    _width = oMinSize.Width;
 
                 if (_height < _cSpinner.Height)
                     _height = _cSpinner.Height;

@@ -133,7 +133,7 @@ namespace Keysight.Wfe.Common.CustomControls
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             // Ctrl+A arrives as character code 1.
-            if (e.KeyChar == Convert.ToChar((int)1)) // Ctrl+A
+            if (e.KeyChar == Convert.ToChar(1)) // Ctrl+A
             {
                 Select(0, Text.Length);
                 e.Handled = true;
